@@ -202,19 +202,18 @@ public static class Scene
         {
             return;
         }
-        TalkStr talk = GameObject.Find("OtherData").GetComponent<TalkStr>();
         Text text = t.GetComponent<Text>();
         Button button = t.GetComponent<Button>();
         // A warning or dead menu keeps the text it was shown with, as the game's panel would.
         if (text == null && (t.name == "Warning(Clone)" || t.name == "WarningMini(Clone)"))
         {
             text = t.gameObject.AddComponent<Text>();
-            text.text = talk.Warning;
+            text.text = GameObject.Find("OtherData").GetComponent<TalkStr>().Warning;
         }
         else if (text == null && t.name == "DeadMenu(Clone)")
         {
             text = t.gameObject.AddComponent<Text>();
-            text.text = talk.DeadStr;
+            text.text = GameObject.Find("OtherData").GetComponent<TalkStr>().DeadStr;
         }
         if (text != null || button != null)
         {
