@@ -165,9 +165,10 @@ public static class Scene
         line = line.Trim();
         if (line.StartsWith("open "))
         {
-            if (Prefab(line.Substring(5)) != null)
+            GameObject prefab = Prefab(line.Substring(5));
+            if (prefab != null)
             {
-                Object.Instantiate(Prefab(line.Substring(5)), GameObject.Find("1").transform);
+                Object.Instantiate(prefab, GameObject.Find("1").transform);
             }
             else
             {

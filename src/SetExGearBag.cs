@@ -24,7 +24,7 @@ public class SetExGearBag : MonoBehaviour
     {
         if (gameObject.name.StartsWith("ExoSlot"))
         {
-            Vector4 Ex = PD.GetComponent<SpecialGearBag>().ExoSkeletonSpace[GetSlot() - 1];
+            Vector4 Ex = GetSlotExo();
             if (Ex.x == 0)
             {
                 gameObject.GetComponent<Text>().text = "空";
@@ -44,6 +44,11 @@ public class SetExGearBag : MonoBehaviour
         return (PD.GetComponent<SetExGearBag>().EXSBagPage - 1) * 5 + int.Parse(gameObject.name.Substring(7));
     }
 
+    Vector4 GetSlotExo()
+    {
+        return PD.GetComponent<SpecialGearBag>().ExoSkeletonSpace[GetSlot() - 1];
+    }
+
     void Click()
     {
         if (gameObject.GetComponent<Button>() != null)
@@ -51,10 +56,10 @@ public class SetExGearBag : MonoBehaviour
             gameObject.GetComponent<Button>().onClick.AddListener(delegate
             {
                 // A filled slot is chosen; the mode set when the bag was opened decides what follows.
-                if (gameObject.name.StartsWith("ExoSlot") && PD.GetComponent<SpecialGearBag>().ExoSkeletonSpace[GetSlot() - 1].x != 0)
+                if (gameObject.name.StartsWith("ExoSlot") && GetSlotExo().x != 0)
                 {
                     OD.GetComponent<Bonus>().ChooseExo = GetSlot();
-                    OD.GetComponent<Bonus>().CES = PD.GetComponent<SpecialGearBag>().ExoSkeletonSpace[GetSlot() - 1];
+                    OD.GetComponent<Bonus>().CES = GetSlotExo();
                     if (OD.GetComponent<Bonus>().ELU && GameObject.Find("ExoLvUp(Clone)") == null)
                     {
                         Instantiate(UD.GetComponent<UIPrefab>().ExoLvUp, GameObject.Find("1").transform);
