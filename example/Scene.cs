@@ -184,8 +184,8 @@ public static class Scene
     }
 
     /// <summary>
-    /// Each active object under "1" with a Text or a Button, indented by depth, as "name: text",
-    /// and what a shown warning or dead menu says.
+    /// Each active panel directly under "1", and each active object below it with a Text or a
+    /// Button, indented by depth, as "name: text", and what a shown warning or dead menu says.
     /// </summary>
     public static string Show()
     {
@@ -216,7 +216,7 @@ public static class Scene
             text = t.gameObject.AddComponent<Text>();
             text.text = GameObject.Find("OtherData").GetComponent<TalkStr>().DeadStr;
         }
-        if (text != null || button != null)
+        if (text != null || button != null || indent == "")
         {
             screen.Append(indent + t.name);
             if (text != null)
