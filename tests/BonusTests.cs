@@ -183,12 +183,17 @@ public class BonusTests : Play
         Assert.Equal(left, PD<PlayerData>().BlackBlood);
     }
 
-    [Fact]
-    public void TooMuchPoisonKills()
+    [Theory]
+    [InlineData("WalkDA")]
+    [InlineData("ExploreDA")]
+    public void TooMuchPoisonKills(string step)
     {
         Do("open InDeathArea", "InDA");
         PD<PlayerData>().BlackBlood = 99;
-        Assert.Contains("DeadMenu(Clone): 你因器官衰竭而死", Do("WalkDA"));
+        // A seed whose next roll would start a battle on exploring.
+        Random.InitState(2);
+        Assert.Contains("DeadMenu(Clone): 你因器官衰竭而死", Do(step));
         Assert.Equal(1, OD<Bonus>().WalkCount);
+        Assert.False(Shown("BattleMenu(Clone)"));
     }
 }
