@@ -733,7 +733,7 @@ public class SetSpecialUI : MonoBehaviour
     {
         float a = UnityEngine.Random.value;
         OD.GetComponent<Bonus>().ExploreEvent = UnityEngine.Random.value;
-        // Exploring starts a battle with 70% chance (value > 0.3), as a step does only while the
+        // Exploring starts a battle with 70% chance (value > 0.3) and, like a step, only while the
         // player is alive and not fully poisoned. It does not advance WalkCount.
         if (a > 0.3 && PD.GetComponent<PlayerData>().HP > 0 && PD.GetComponent<PlayerData>().BlackBlood < PD.GetComponent<PlayerData>().MaxHP)
         {
